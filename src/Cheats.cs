@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Cheats : MonoBehaviour
+{
+	public static bool NoEnemies;
+}
