@@ -350,7 +350,7 @@ public class PlayerInventory : MonoBehaviour {
 	void TurnOffBuildMissions () {
 		
 		MissionShow = false;
-		RocksShow.SetActive(true);
+		RocksShow.SetActive(false);
 		LogsShow.SetActive(false);
 		LeavesShow.SetActive(false);
 		SticksShow.SetActive(false);
@@ -420,10 +420,10 @@ public class PlayerInventory : MonoBehaviour {
 		}
 		if(FishCount > 0)
 		{
-			// For these types the icon is only enabled while the count is below the array length.
+			// For these types the icon is only enabled while the count is within the array length.
 			// The replay count still drops every frame, so it always reaches 0 even when there are
 			// more items than icons.
-			if(FishCount < Inv_FishModel.Length )
+			if(FishCount <= Inv_FishModel.Length )
 			{
 			Inv_FishModel[FishCount-1].SetActive(true);
 			}
@@ -432,7 +432,7 @@ public class PlayerInventory : MonoBehaviour {
 		
 		if(BatteryCount > 0)
 		{
-			if(BatteryCount < Inv_BatteriesModel.Length )
+			if(BatteryCount <= Inv_BatteriesModel.Length )
 			{
 			Inv_BatteriesModel[BatteryCount-1].SetActive(true);
 			}
@@ -441,7 +441,7 @@ public class PlayerInventory : MonoBehaviour {
 		
 		if(FlaresCount > 0)
 		{
-			if(FlaresCount < Inv_ThrowFlaresModel.Length )
+			if(FlaresCount <= Inv_ThrowFlaresModel.Length )
 			{
 			Inv_ThrowFlaresModel[FlaresCount-1].SetActive(true);
 			}
@@ -450,7 +450,7 @@ public class PlayerInventory : MonoBehaviour {
 
 		if(MedsCount > 0)
 		{
-			if(MedsCount < Inv_MedsModel.Length )
+			if(MedsCount <= Inv_MedsModel.Length )
 			{
 			Inv_MedsModel[MedsCount-1].SetActive(true);
 			}
@@ -459,7 +459,7 @@ public class PlayerInventory : MonoBehaviour {
 		
 		if(FeathersCount > 0)
 		{
-			if(FeathersCount < Inv_FeathersModel.Length )
+			if(FeathersCount <= Inv_FeathersModel.Length )
 			{
 			Inv_FeathersModel[FeathersCount-1].SetActive(true);
 			}
@@ -468,7 +468,7 @@ public class PlayerInventory : MonoBehaviour {
 		
 		if(ToothCount > 0)
 		{
-			if(ToothCount < Inv_TeethModel.Length )
+			if(ToothCount <= Inv_TeethModel.Length )
 			{
 			Inv_TeethModel[ToothCount-1].SetActive(true);
 			}
@@ -477,7 +477,7 @@ public class PlayerInventory : MonoBehaviour {
 		
 		if(LizardSkinCount> 0)
 		{
-			if(LizardSkinCount < Inv_LizardSkinsModel.Length )
+			if(LizardSkinCount <= Inv_LizardSkinsModel.Length )
 			{
 			Inv_LizardSkinsModel[LizardSkinCount-1].SetActive(true);
 			}
@@ -962,6 +962,7 @@ public class PlayerInventory : MonoBehaviour {
 	public void AddAxe () {
 		if(!Inv_AxeModel.activeSelf)
 		{
+			HasAxe = true;
 			Inv_AxeModel.SetActive(true);
 		}else{
 			Items.DropAxe();
@@ -1224,14 +1225,13 @@ public class PlayerInventory : MonoBehaviour {
 	
 	/// <summary>
 	/// The feather count is raised before the slot check, so Feathers keeps growing even when there
-	/// is no icon left to show it. Because the check uses &lt;, the last slot is never lit.
-	/// Batteries work the same way.
+	/// is no icon left to show it. Batteries work the same way.
 	/// </summary>
 	void GotFeather () {
 		
 		Sfx.PlayWhoosh();
 		Feathers++;
-		if(Feathers < Inv_FeathersModel.Length)
+		if(Feathers <= Inv_FeathersModel.Length)
 		{
 			Inv_FeathersModel[Feathers-1].SetActive(true);
 		}
@@ -1241,7 +1241,7 @@ public class PlayerInventory : MonoBehaviour {
 
 		Sfx.PlayWhoosh();
 		Batteries++;
-		if(Batteries < Inv_BatteriesModel.Length)
+		if(Batteries <= Inv_BatteriesModel.Length)
 		{
 			Inv_BatteriesModel[Batteries-1].SetActive(true);
 		}

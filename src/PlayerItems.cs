@@ -709,6 +709,7 @@ public class PlayerItems : MonoBehaviour
 	private void InitLighterTut()
 	{
 		this.CanShowLighter = true;
+		this.ShouldShowLighter = true;
 	}
 
 	public void ClosedInventory()
@@ -856,8 +857,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void DropMolotov()
 	{
-		// The dropped molotov is spawned at the stick's hold position, not the molotov's.
-		UnityEngine.Object.Instantiate(this.Molotov, this.StickHeld.transform.position, this.StickHeld.transform.rotation);
+		UnityEngine.Object.Instantiate(this.Molotov, this.MolotovHeld.transform.position, this.MolotovHeld.transform.rotation);
 		this.MolotovHeld.SetActive(false);
 		this.animator.SetBool("molotovHeld", false);
 		this.CurrentWeapon = this.EmptyWeapon;
@@ -1709,15 +1709,12 @@ public class PlayerItems : MonoBehaviour
 		this.Inv.AddStick();
 	}
 
-	/// <summary>
-	/// The plain StickHeld object is shown here, while CurrentWeapon points at StickHeldUpgraded.
-	/// </summary>
 	public void GotStickUpgraded()
 	{
 		this.CheckActive();
 		this.CurrentWeapon = this.StickHeldUpgraded;
 		this.animator.SetBool("stickHeld", true);
-		this.StickHeld.SetActive(true);
+		this.StickHeldUpgraded.SetActive(true);
 		this.CheckStickUpgradeStats();
 	}
 
