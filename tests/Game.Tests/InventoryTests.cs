@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -91,11 +90,11 @@ public class InventoryTests : PlayerTest
 		this.Send("GotLeaf");
 		this.Send("GotSoda");
 		this.Send("GotLizardSkin");
-		Assert.True(new[] { "GotStickM", "GotRockM", "GotLeavesM", "GotSodasM", "GotLizardSkinM", "Inv_SticksModel[0]", "Inv_RocksModel[0]", "Inv_SodasModel[0]", "Inv_LizardSkinsModel[0]" }.All(Active));
+		Assert.All(new[] { "GotStickM", "GotRockM", "GotLeavesM", "GotSodasM", "GotLizardSkinM", "Inv_SticksModel[0]", "Inv_RocksModel[0]", "Inv_SodasModel[0]", "Inv_LizardSkinsModel[0]" }, name => Assert.True(Active(name), name));
 		Assert.InRange(PlayerInventory.Leaves, 1, 2);
 		Assert.Equal(4, PlayerInventory.Sticks + PlayerInventory.Rocks + PlayerInventory.Sodas + PlayerInventory.LizardSkins);
 		this.Wait(2.1f);
-		Assert.False(new[] { "GotStickM", "GotRockM", "GotLeavesM", "GotSodasM", "GotLizardSkinM" }.Any(Active));
+		Assert.DoesNotContain(new[] { "GotStickM", "GotRockM", "GotLeavesM", "GotSodasM", "GotLizardSkinM" }, Active);
 	}
 
 	[Fact]
