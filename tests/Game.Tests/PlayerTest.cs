@@ -50,5 +50,4 @@ public abstract class PlayerTest
 	protected static GameObject Get(string name) => World.Objects.First(o => o.name == name);
 	protected static bool Active(string name) => Get(name).activeSelf;
 	protected static int Spawned(string name) => World.Objects.Count(o => o.name == name + "(Clone)" && o.activeSelf);
-	protected static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
 }
