@@ -82,7 +82,8 @@ public static class Program
 
 	/// <summary>
 	/// What a player could check: the active objects under the player, the inventory counts that
-	/// are not zero, the stats, the animator flags that are on and the quality settings.
+	/// are not zero, the stats, the animator flags that are on, the quality settings, the view lock
+	/// and the two cheat switches, and the lights, flames and weapon numbers of all its objects.
 	/// </summary>
 	private static void Show()
 	{
@@ -96,6 +97,37 @@ public static class Program
 		Console.WriteLine("stats: energy " + stats.Energy + ", stamina " + stats.Stamina + ", health " + stats.Health + ", armor " + stats.Armor);
 		Console.WriteLine("animator: " + string.Join(", ", Player.GetComponentInChildren<Animator>().BoolsOn));
 		Console.WriteLine("quality: grass " + TheForestQualitySettings.UserSettings.GrassDistance + ", light " + TheForestQualitySettings.UserSettings.LightDistance + ", lightmap " + TheForestQualitySettings.UserSettings.LightmapResolution);
+		Console.WriteLine("switches: view locked " + Player.GetComponent<FirstPersonCharacter>().ViewLocked + ", no enemies " + Cheats.NoEnemies + ", creative " + Craft_Structure.CreativeOn);
+		foreach (GameObject part in Objects(Player.transform))
+		{
+			Light light = part.GetComponent<Light>();
+			ParticleScaler flame = part.GetComponent<ParticleScaler>();
+			weaponInfo weapon = part.GetComponent<weaponInfo>();
+			if (light != null)
+			{
+				Console.WriteLine("light: " + part.name + " range " + light.range + ", intensity " + light.intensity + ", color " + light.color.r + " " + light.color.g + " " + light.color.b);
+			}
+			if (flame != null)
+			{
+				Console.WriteLine("flame: " + part.name + " scale " + flame.particleScale);
+			}
+			if (weapon != null)
+			{
+				Console.WriteLine("weapon: " + part.name + " damage " + weapon.weaponDamage + ", speed " + weapon.weaponSpeed + ", tired speed " + weapon.tiredSpeed);
+			}
+		}
+	}
+
+	private static IEnumerable<GameObject> Objects(Transform parent)
+	{
+		foreach (Transform child in parent)
+		{
+			yield return child.gameObject;
+			foreach (GameObject part in Objects(child))
+			{
+				yield return part;
+			}
+		}
 	}
 
 	private static IEnumerable<string> Active(Transform parent)
