@@ -87,7 +87,7 @@ public static class Program
 	/// </summary>
 	private static void Show()
 	{
-		Console.WriteLine("active: " + string.Join(", ", Active(Player.transform)));
+		Console.WriteLine("active: " + string.Join(", ", Objects(Player.transform, true).Select(part => part.name)));
 		PlayerInventory inventory = Player.GetComponent<PlayerInventory>();
 		var counts = typeof(PlayerInventory).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
 			.Where(f => f.FieldType == typeof(int) && f.IsDefined(typeof(SerializeThis)))
@@ -98,7 +98,7 @@ public static class Program
 		Console.WriteLine("animator: " + string.Join(", ", Player.GetComponentInChildren<Animator>().BoolsOn));
 		Console.WriteLine("quality: grass " + TheForestQualitySettings.UserSettings.GrassDistance + ", light " + TheForestQualitySettings.UserSettings.LightDistance + ", lightmap " + TheForestQualitySettings.UserSettings.LightmapResolution);
 		Console.WriteLine("switches: view locked " + Player.GetComponent<FirstPersonCharacter>().ViewLocked + ", no enemies " + Cheats.NoEnemies + ", creative " + Craft_Structure.CreativeOn);
-		foreach (GameObject part in Objects(Player.transform))
+		foreach (GameObject part in Objects(Player.transform, false))
 		{
 			Light light = part.GetComponent<Light>();
 			ParticleScaler flame = part.GetComponent<ParticleScaler>();
@@ -118,28 +118,20 @@ public static class Program
 		}
 	}
 
-	private static IEnumerable<GameObject> Objects(Transform parent)
+	/// <summary>
+	/// The objects under the parent, depth first; with activeOnly, the active ones under active
+	/// parents only.
+	/// </summary>
+	private static IEnumerable<GameObject> Objects(Transform parent, bool activeOnly)
 	{
 		foreach (Transform child in parent)
 		{
-			yield return child.gameObject;
-			foreach (GameObject part in Objects(child))
+			if (!activeOnly || child.gameObject.activeSelf)
 			{
-				yield return part;
-			}
-		}
-	}
-
-	private static IEnumerable<string> Active(Transform parent)
-	{
-		foreach (Transform child in parent)
-		{
-			if (child.gameObject.activeSelf)
-			{
-				yield return child.gameObject.name;
-				foreach (string name in Active(child))
+				yield return child.gameObject;
+				foreach (GameObject part in Objects(child, activeOnly))
 				{
-					yield return name;
+					yield return part;
 				}
 			}
 		}
