@@ -207,6 +207,8 @@ public class PlayerInventory : MonoBehaviour {
 	int MedsCount;
 	int FeathersCount;
 	int ToothCount;
+	int RopesCount;
+	int CassettesCount;
 	
 	/// <summary>
 	/// Runs after a saved game has been restored. ResetMe is cleared here so that Start does not
@@ -234,6 +236,8 @@ public class PlayerInventory : MonoBehaviour {
 		MedsCount = Meds;
 		FeathersCount = Feathers;
 		ToothCount = Teeth;
+		RopesCount = Ropes;
+		CassettesCount = Cassettes;
 
 		// The torn metal icon is always shown after a load, whether or not it was held before
 		// saving.
@@ -397,6 +401,16 @@ public class PlayerInventory : MonoBehaviour {
 		{
 			Inv_BoozeModel[BoozeCount-1].SetActive(true);
 			BoozeCount--;
+		}
+		if(RopesCount > 0)
+		{
+			Inv_RopesModel[RopesCount-1].SetActive(true);
+			RopesCount--;
+		}
+		if(CassettesCount > 0)
+		{
+			Inv_CassettesModel[CassettesCount-1].SetActive(true);
+			CassettesCount--;
 		}
 		if(MolotovCount > 0)
 		{

@@ -864,8 +864,7 @@ public class PlayerItems : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each pick-up schedules its own FlareDrain in 45 seconds. Earlier pending calls are not
-	/// cancelled.
+	/// Each pick-up cancels any earlier pending FlareDrain and schedules its own in 45 seconds.
 	/// </summary>
 	public void TookFlare()
 	{
@@ -873,6 +872,7 @@ public class PlayerItems : MonoBehaviour
 		this.CurrentWeapon = this.FlareHeld;
 		this.animator.SetBool("flareHeld", true);
 		this.FlareHeld.SetActive(true);
+		base.CancelInvoke("FlareDrain");
 		base.Invoke("FlareDrain", 45f);
 	}
 
@@ -888,6 +888,7 @@ public class PlayerItems : MonoBehaviour
 	{
 		this.animator.SetBool("flareHeld", false);
 		this.FlareFade = false;
+		this.CurrentWeapon = this.EmptyWeapon;
 		UnityEngine.Object.Instantiate(this.FlareDead, this.FlareHeld.transform.position, this.FlareHeld.transform.rotation);
         this.FlareHeld.SetActive(false);
 	}
@@ -1664,10 +1665,6 @@ public class PlayerItems : MonoBehaviour
 		this.Inv.AddRock();
 	}
 
-	/// <summary>
-	/// CurrentWeapon is set before CheckActive, so CheckActive records the plane axe itself as
-	/// OldWeapon.
-	/// </summary>
 	public void GotTornMetal()
 	{
 		if (!this.AxeTutShown)
@@ -1676,9 +1673,9 @@ public class PlayerItems : MonoBehaviour
 			this.AxeTutShown = true;
 		}
 		this.Sfx.PlayWhoosh();
-		this.CurrentWeapon = this.AxePlaneHeld;
 		this.Inv.AddPlaneAxe();
 		this.CheckActive();
+		this.CurrentWeapon = this.AxePlaneHeld;
 		this.AxePlaneHeld.SetActiveRecursively(true);
 		this.animator.SetBool("axeHeld", true);
 		this.animator.SetBool("stickHeld", true);
@@ -1800,8 +1797,8 @@ public class PlayerItems : MonoBehaviour
 			this.Tuts.ShowAxeTut();
 			this.AxeTutShown = true;
 		}
-		this.CurrentWeapon = this.AxeHeld;
 		this.CheckActive();
+		this.CurrentWeapon = this.AxeHeld;
 		this.AxeHeld.SetActiveRecursively(true);
 		this.animator.SetBool("axeHeld", true);
 		this.animator.SetBool("stickHeld", true);
@@ -1814,9 +1811,9 @@ public class PlayerItems : MonoBehaviour
 			this.Tuts.ShowAxeTut();
 			this.AxeTutShown = true;
 		}
-		this.CurrentWeapon = this.AxeRustyHeld;
 		this.Inv.AddAxeRustyInv();
 		this.CheckActive();
+		this.CurrentWeapon = this.AxeRustyHeld;
 		this.AxeRustyHeld.SetActiveRecursively(true);
 		this.animator.SetBool("axeHeld", true);
 		this.animator.SetBool("stickHeld", true);
@@ -1824,8 +1821,8 @@ public class PlayerItems : MonoBehaviour
 
 	public void GotAxeCrafted()
 	{
-		this.CurrentWeapon = this.AxeCraftedHeld;
 		this.CheckActive();
+		this.CurrentWeapon = this.AxeCraftedHeld;
 		this.AxeCraftedHeld.SetActiveRecursively(true);
 		this.animator.SetBool("axeHeld", true);
 		this.animator.SetBool("stickHeld", true);

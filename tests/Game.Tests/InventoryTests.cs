@@ -26,6 +26,8 @@ public class InventoryTests : PlayerTest
 		this.Send("AddAxe");
 		this.Send("AddSpear");
 		this.Send("GotWalkman");
+		this.Send("GotRope");
+		this.Send("GotCassette");
 		this.Frame();
 		string file = Path.GetTempFileName();
 		Serializer.Save(this.Player, file);
@@ -40,6 +42,7 @@ public class InventoryTests : PlayerTest
 		Assert.Equal(2, PlayerInventory.Sticks);
 		Assert.True(Active("Inv_SticksModel[0]") && Active("Inv_SticksModel[1]"));
 		Assert.True(Active("Inv_AxeModel") && Active("Inv_SpearModel") && Active("Inv_Walkman"));
+		Assert.True(Active("Inv_RopesModel[0]") && Active("Inv_CassettesModel[0]"));
 	}
 
 	[Fact]

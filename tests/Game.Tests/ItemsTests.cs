@@ -206,10 +206,12 @@ public class ItemsTests : PlayerTest
 		foreach (string[] pickup in new[] { new[] { "GotClub", "ClubHeld" }, new[] { "GotSpear", "SpearHeld" }, new[] { "GotAxe", "AxeHeld" }, new[] { "GotAxeRusty", "AxeRustyHeld" }, new[] { "GotAxeCrafted", "AxeCraftedHeld" }, new[] { "GotTennisBall", "TennisBallHeld" }, new[] { "GotSmallRock", "SmallRockHeld" }, new[] { "GotTornMetal", "AxePlaneHeld" } })
 		{
 			this.Send(pickup[0]);
+			this.Send("GotRock");
 			Assert.True(Active(pickup[1]), pickup[0]);
 			Assert.False(Active(last), pickup[0]);
 			last = pickup[1];
 		}
+		Assert.Equal(9, PlayerInventory.Rocks);
 		Assert.Equal(1, PlayerInventory.Legs);
 		Assert.True(Active("Inv_AxeModel") && Active("Inv_SpearModel") && Active("AxeTut"));
 		Assert.Equal(1, Spawned("Club"));
@@ -313,12 +315,19 @@ public class ItemsTests : PlayerTest
 		this.Wait(9f);
 		Assert.False(Active("FlareHeld"));
 		Assert.Equal(1, Spawned("FlareDead"));
+		this.Send("GotRock");
+		Assert.True(Active("RockHeld"));
 		this.Send("GotFlare");
 		this.Send("EqippedFlare");
 		this.Frame("Fire1");
 		this.Wait(0.4f);
 		Assert.Equal(1, Spawned("Flare"));
 		Assert.Equal(0f, light.range);
+		this.Wait(10f);
+		this.Send("GotFlare");
+		this.Send("EqippedFlare");
+		this.Wait(40f);
+		Assert.InRange(light.range, 50f, 51f);
 	}
 
 	[Fact]
