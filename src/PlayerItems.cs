@@ -208,7 +208,7 @@ public class PlayerItems : MonoBehaviour
 		}
 		// A held flare's light grows by 10 units per second until it reaches 50, which takes about
 		// 5 seconds from a range of 0.
-		if (this.FlareHeld.activeSelf && (double)this.FlareLight.range < 50.0 && !this.FlareFade)
+		if (this.FlareHeld.activeSelf && this.FlareLight.range < 50f && !this.FlareFade)
 		{
 			this.FlareLight.range = this.FlareLight.range + 10.0F * Time.deltaTime;
 		}
@@ -218,7 +218,7 @@ public class PlayerItems : MonoBehaviour
 		if (this.FlareHeld.activeSelf && this.FlareFade)
 		{
 			this.FlareLight.range = this.FlareLight.range - 5.0F * Time.deltaTime;
-			if ((double)this.FlareLight.range <= 1.0)
+			if (this.FlareLight.range <= 1f)
 			{
 				this.FlareOut();
 			}
@@ -240,7 +240,7 @@ public class PlayerItems : MonoBehaviour
 		{
 			// GrassDistance alternates between -1 and 50 on F1. Any value other than exactly -1 is
 			// treated as on and set to -1.
-			if ((double)TheForestQualitySettings.UserSettings.GrassDistance == -1.0)
+			if (TheForestQualitySettings.UserSettings.GrassDistance == -1f)
 			{
 				TheForestQualitySettings.UserSettings.GrassDistance = 50f;
 				this.Sfx.PlayTwinkle();
@@ -254,7 +254,7 @@ public class PlayerItems : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.F2) && !this.PauseMenu.activeSelf && !PlayerInventory.InventoryOpen && !this.Book.activeSelf)
 		{
 			// LightDistance alternates between -1 and 91 on F2, in the same pattern as F1.
-			if ((double)TheForestQualitySettings.UserSettings.LightDistance == -1.0)
+			if (TheForestQualitySettings.UserSettings.LightDistance == -1f)
 			{
 				TheForestQualitySettings.UserSettings.LightDistance = 91f;
 				this.Sfx.PlayTwinkle();
@@ -343,7 +343,7 @@ public class PlayerItems : MonoBehaviour
 		{
 			// F5 switches to the high preset unless GrassDistance is exactly 350. Any other value,
 			// including one set with F1, leads to the high preset first.
-			if ((double)TheForestQualitySettings.UserSettings.GrassDistance != 350.0)
+			if (TheForestQualitySettings.UserSettings.GrassDistance != 350f)
 			{
 				TheForestQualitySettings.UserSettings.GrassDistance = 350f;
 				TheForestQualitySettings.UserSettings.LightDistance = 350f;
@@ -374,17 +374,17 @@ public class PlayerItems : MonoBehaviour
 		{
 			this.TorchLowerLight();
 		}
-		if ((double)this.BatteryCharge < 10.0)
+		if (this.BatteryCharge < 10f)
 		{
 			this.TorchLowerLightMore();
 		}
-		if ((double)this.BatteryCharge < 5.0)
+		if (this.BatteryCharge < 5f)
 		{
 			this.TorchLowerLightEvenMore();
 		}
 		// An empty battery puts the torch away only while it is on. TurnOnLastLight then falls
 		// back to the lighter until ChargeTorch refills it.
-		if ((double)this.BatteryCharge <= 0.0 && this.TorchOn)
+		if (this.BatteryCharge <= 0f && this.TorchOn)
 		{
 			this.StashPlasticTorch();
 		}
@@ -1405,8 +1405,8 @@ public class PlayerItems : MonoBehaviour
 	private void RealThrowTennis()
 	{
 		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.TennisBall, this.TennisBallHeld.transform.position, this.TennisBallHeld.transform.rotation);
-		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(1500, 1800));
-		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(1500, 1800));
+		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
+		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		this.CurrentWeapon = this.EmptyWeapon;
 		this.TennisBallHeld.SetActive(false);
 		this.animator.SetBool("ballHeld", false);
@@ -1421,8 +1421,8 @@ public class PlayerItems : MonoBehaviour
 	private void RealThrowHead()
 	{
 		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Head, this.HeadHeld.transform.position, this.HeadHeld.transform.rotation);
-		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(1500, 1800));
-		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(1500, 1800));
+		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
+		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		this.CurrentWeapon = this.EmptyWeapon;
 		this.HeadHeld.SetActive(false);
 		PlayerItems.HasHead = false;
@@ -1438,8 +1438,8 @@ public class PlayerItems : MonoBehaviour
 	{
 		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.SmallRock, this.SmallRockHeld.transform.position, this.SmallRockHeld.transform.rotation);
 		// Small rocks are thrown with about twice the force of balls and flares, 3000 to 3999.
-		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(3000, 4000));
-		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * (float)UnityEngine.Random.Range(3000, 4000));
+		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(3000, 4000));
+		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(3000, 4000));
 		this.CurrentWeapon = this.EmptyWeapon;
 		this.SmallRockHeld.SetActive(false);
 		this.animator.SetBool("ballHeld", false);
@@ -2018,7 +2018,7 @@ public class PlayerItems : MonoBehaviour
 			this.animator.SetBool("lighterIgnite", true);
 			if (this.LighterDice == 0)
 			{
-				base.Invoke("TurnLighterOff", (float)Random.Range(10, 35));
+				base.Invoke("TurnLighterOff", Random.Range(10, 35));
 				this.animator.SetBool("lighterIgnite", false);
 				this.LighterFlame.SetActive(true);
 			}
