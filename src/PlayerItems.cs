@@ -921,7 +921,7 @@ public class PlayerItems : MonoBehaviour
 	private void ShootFlare()
 	{
 		this.Flares--;
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.ShotFlare, this.FlarePos.transform.position, this.FlarePos.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.ShotFlare, this.FlarePos.transform.position, this.FlarePos.transform.rotation);
 		// The velocity is 150 units along the player's own forward, not the camera's, so pitch
 		// does not aim the shot.
 		gameObject.rigidbody.velocity = base.transform.TransformDirection(Vector3.forward * 150f);
@@ -1020,7 +1020,7 @@ public class PlayerItems : MonoBehaviour
 	{
 		// Sticks and rocks return to the "PickUps" pool instead of being instantiated. The pool
 		// must hold a prefab for Stick and Rock.
-		Transform transform = PoolManager.Pools["PickUps"].Spawn(this.Stick, this.StickHeld.transform.position, this.StickHeld.transform.rotation);
+		PoolManager.Pools["PickUps"].Spawn(this.Stick, this.StickHeld.transform.position, this.StickHeld.transform.rotation);
 		this.StickHeld.SetActive(false);
 		this.animator.SetBool("stickHeld", false);
 		PlayerItems.HasStick = false;
@@ -1143,7 +1143,7 @@ public class PlayerItems : MonoBehaviour
 
 	public void DropRock()
 	{
-		Transform transform = PoolManager.Pools["PickUps"].Spawn(this.Rock, this.RockHeld.transform.position, this.RockHeld.transform.rotation);
+		PoolManager.Pools["PickUps"].Spawn(this.Rock, this.RockHeld.transform.position, this.RockHeld.transform.rotation);
 		this.animator.SetBool("rockHeld", false);
 		this.RockHeld.SetActive(false);
 		PlayerItems.HasRock = false;
@@ -1404,7 +1404,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowTennis()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.TennisBall, this.TennisBallHeld.transform.position, this.TennisBallHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.TennisBall, this.TennisBallHeld.transform.position, this.TennisBallHeld.transform.rotation);
 		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		this.CurrentWeapon = this.EmptyWeapon;
@@ -1420,7 +1420,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowHead()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Head, this.HeadHeld.transform.position, this.HeadHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.Head, this.HeadHeld.transform.position, this.HeadHeld.transform.rotation);
 		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(1500, 1800));
 		this.CurrentWeapon = this.EmptyWeapon;
@@ -1436,7 +1436,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowSmallRock()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.SmallRock, this.SmallRockHeld.transform.position, this.SmallRockHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.SmallRock, this.SmallRockHeld.transform.position, this.SmallRockHeld.transform.rotation);
 		// Small rocks are thrown with about twice the force of balls and flares, 3000 to 3999.
 		gameObject.rigidbody.AddForce(Camera.mainCamera.transform.forward * Random.Range(3000, 4000));
 		gameObject.rigidbody.AddTorque(Camera.mainCamera.transform.forward * Random.Range(3000, 4000));
@@ -1460,7 +1460,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowBombTimed()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.BombTimed, this.BombTimedHeld.transform.position, this.BombTimedHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.BombTimed, this.BombTimedHeld.transform.position, this.BombTimedHeld.transform.rotation);
 		this.BombTimedHeld.SetActive(false);
 		gameObject.rigidbody.AddForce(2500f * Camera.mainCamera.transform.forward);
 		gameObject.rigidbody.AddTorque(800f * base.transform.forward);
@@ -1479,7 +1479,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowBombSticky()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.BombSticky, this.BombStickyHeld.transform.position, this.BombStickyHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.BombSticky, this.BombStickyHeld.transform.position, this.BombStickyHeld.transform.rotation);
 		this.BombStickyHeld.SetActive(false);
 		gameObject.rigidbody.AddForce(1500f * Camera.mainCamera.transform.forward);
 		gameObject.rigidbody.AddTorque(800f * base.transform.forward);
@@ -1490,7 +1490,7 @@ public class PlayerItems : MonoBehaviour
 
 	private void RealThrowMolotov()
 	{
-		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Molotov, this.MolotovHeld.transform.position, this.MolotovHeld.transform.rotation);
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.Molotov, this.MolotovHeld.transform.position, this.MolotovHeld.transform.rotation);
 		gameObject.rigidbody.AddForce(5000f * Camera.mainCamera.transform.forward);
 		gameObject.rigidbody.AddTorque(800f * base.transform.forward);
 		Physics.IgnoreCollision(base.transform.root.collider, gameObject.collider);
@@ -2085,7 +2085,7 @@ public class PlayerItems : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.Log, this.LogHeld2.transform.position, this.LogHeld2.transform.rotation);
+			UnityEngine.Object.Instantiate(this.Log, this.LogHeld2.transform.position, this.LogHeld2.transform.rotation);
 			PlayerItems.Logs--;
 		}
 		this.Inv.ShowLogLogs();
