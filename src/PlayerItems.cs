@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using PathologicalGames;
 using UnityEngine;
 using Random = UnityEngine.Random;
